@@ -1,0 +1,68 @@
+using System;
+
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.ServiceModel;
+using System.ServiceModel.Description;
+
+using Calbevia.Plugins.FaceMatching.Common;
+
+namespace Calbevia.Plugins.FaceMatching.x86Server
+{
+	class Program
+	{
+		static void Main(string[] args)
+		{
+			try
+			{
+				// The native tracker reads MultiCameraTracking.ini from the current directory, so
+				// it is pinned to this executable's folder.
+				Directory.SetCurrentDirectory(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
+
+				string serviceURI = "net.pipe://localhost";
+				string serviceMiniEXE = "InterProcessCommunication";
+
+				ServiceHost host = new ServiceHost(new ProcServer(), new[] { new Uri(serviceURI) });
+				NetNamedPipeBinding namedPipeBinding = new NetNamedPipeBinding();
+				// 128 MiB (134217728 = 128 * 1024 * 1024), large enough for whole frame images in
+				// one message.
+				namedPipeBinding.MaxReceivedMessageSize = 134217728;
+				host.AddServiceEndpoint(typeof(IBridgeX86Contract), namedPipeBinding, serviceMiniEXE);
+				host.Open();
+
+				try
+				{
+					string prosName = "";
+					// With no argument the process name is empty, so the lookup finds no process
+					// and the host closes at once.
+					if (args.Length > 0)
+					{
+						prosName = args[0];
+					}
+
+					Process[] arryRet;
+					// Polls once a second while the named process exists; any instance with that
+					// name keeps the host alive.
+					do
+					{
+						arryRet = Process.GetProcessesByName(prosName);
+					}
+					while (arryRet.Length > 0 && !arryRet[0].WaitForExit(1000));
+				}
+				catch (Exception ex)
+				{
+					System.Diagnostics.Trace.WriteLine(ex.ToString());
+				}
+				finally
+				{
+					host.Close();
+				}
+			}
+			catch (Exception ex)
+			{
+				System.Diagnostics.Trace.WriteLine(ex.ToString());
+			}
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace Calbevia.Plugins.FaceMatching.PluginBase.Class
+{
+    public class VIUserInfo
+    {
+        public VIUserInfo() {
+
+        }
+
+    }
+
+}
