@@ -9,7 +9,6 @@ using System.ServiceModel.Description;
 
 using Calbevia.Plugins.FaceMatching.Common;
 using Lib_CFaceDetect;
-using Lib_FaceDetection;
 using CALRIVEX.Lib.Common;
 using CALRIVEX.control.GUI.FMPanel.FaceMatching.Utilitys;
 
