@@ -1,0 +1,49 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace Calbevia.Plugins.FaceMatching.Tests
+{
+	/// <summary>
+	/// The face-server stand-in, started on a free loopback port for one test.
+	/// </summary>
+	public sealed class FaceServerProcess : IDisposable
+	{
+		private readonly Process _process;
+
+		public string Port { get; }
+
+		public FaceServerProcess(string options)
+		{
+			this.Port = FreePort();
+			string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FaceServer.exe");
+			this._process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --port " + this.Port + " " + options) { UseShellExecute = false, RedirectStandardOutput = true });
+			this._process.OutputDataReceived += (sender, args) => this.Output += args.Data + "\n";
+			this._process.BeginOutputReadLine();
+			for (int i = 0; i < 100 && !this.Output.Contains("Face server stand-in"); i++)
+			{
+				Thread.Sleep(100);
+			}
+		}
+
+		public string Output { get; private set; } = string.Empty;
+
+		public static string FreePort()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port.ToString();
+		}
+
+		public void Dispose()
+		{
+			this._process.Kill();
+			this._process.Dispose();
+		}
+	}
+}
