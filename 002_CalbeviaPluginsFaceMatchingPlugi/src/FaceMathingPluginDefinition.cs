@@ -12,7 +12,6 @@ using Calbevia.Plugins.FaceMatching.Common;
 using Calbevia.Plugins.FaceMatching.PluginBase.Admin;
 using Calbevia.Plugins.FaceMatching.PluginBase.Client;
 using System.Drawing;
-using Calbevia.Plugins.FaceMatching.PluginBase.Extensions;
 
 namespace Calbevia.Plugins.FaceMatching.PluginBase
 {

@@ -5,8 +5,6 @@ using Drawing = System.Drawing;
 using System.Windows.Media;
 using VideoOS.Platform;
 using VideoOS.Platform.Client;
-using VideoOS.Platform.SDK.Platform;
-using Calbevia.Plugins.FaceMatching.Common.Object;
 using CALRIVEX.control.GUI.FMPanel.FaceMatching;
 using System.Security.Cryptography;
 using Calbevia.Plugins.FaceMatching.SetupWindow;

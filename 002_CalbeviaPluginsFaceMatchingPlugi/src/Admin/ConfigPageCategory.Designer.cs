@@ -32,6 +32,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             {
                 int color = 0;
                 Int32.TryParse(item.Properties["CategoryColor"],out color);
+                this.CategoryColor1 = color.ToString();
                 byte a = (byte)((color & 0xFF000000) >> 24 & 0xFF);
                 byte r = (byte)((color & 0x00FF0000) >> 16 & 0xFF);
                 byte g = (byte)((color & 0x0000FF00) >> 8 & 0xFF);

@@ -389,7 +389,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
     /// <summary>
     /// combobox用のクラス
     /// </summary>
-    public class SimpleItemViewModel : ViewModel
+    public class SimpleItemViewModel : Common.ViewModel
     {
         private string _Name;
         private int _Id;

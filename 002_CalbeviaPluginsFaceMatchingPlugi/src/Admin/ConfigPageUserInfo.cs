@@ -10,7 +10,6 @@ using Calbevia.Plugins.FaceMatching.PluginBase.Properties;
 using Calbevia.Plugins.FaceMatching.SetupWindow.Class;
 
 using Resources = Calbevia.Plugins.FaceMatching.SetupWindow.Properties.Resources;
-using Utility = Calbevia.Plugins.FaceMatching.SetupWindow.Class.Utility;
 
 namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
 {

@@ -88,7 +88,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Class
 
                         if (GetFaceThumbCompleted != null)
                         {
-                            GetFaceThumbCompleted(regImage, regResult, dctImage, dctResult);
+                            GetFaceThumbCompleted(dctImage, dctResult, regImage, regResult);
                         }
 
                         _quePath.TrimExcess();

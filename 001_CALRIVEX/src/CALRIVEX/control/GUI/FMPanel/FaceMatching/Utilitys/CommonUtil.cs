@@ -1,6 +1,10 @@
+using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
+using Newtonsoft.Json.Linq;
 
 namespace CALRIVEX.control.GUI.FMPanel.FaceMatching.Utilitys
 {
@@ -55,6 +59,33 @@ namespace CALRIVEX.control.GUI.FMPanel.FaceMatching.Utilitys
 				return (int)(value * 100);
 			}
 			return 0;
+		}
+
+		/// <summary>
+		/// Sends the categories, at most maxCategories of them in their order, to every face
+		/// server; true when every server took them.
+		/// </summary>
+		public static bool ExecSyncCategory(SortedList<int, FaceMatchingConfigDetailV4> servers, SortedList<int, FaceCategoryDetail> categories, int maxCategories)
+		{
+			ParameterInfo.FixInitialize();
+			JArray list = new JArray(categories.Values.Take(maxCategories).Select(c => new JObject { ["id"] = c.CateID, ["name"] = c.CateName, ["color"] = c.CateColor }));
+			bool all = true;
+			foreach (FaceMatchingConfigDetailV4 server in servers.Values)
+			{
+				try
+				{
+					JsonUtil.SetCheckKey(server.ServerIPAddress);
+					JObject request = new JObject { ["node_type"] = "0", ["check_key"] = JsonUtil.GetCheckKey(), ["category"] = list };
+					InterfaceHeader header = new InterfaceHeader();
+					new JsonUtil().PostJson(GetInterfaceUrl(ParameterInfo.KEY2_SYNC_CATEGORY, server.ServerIPAddress, server.ServerPort), request.ToString(), header, false);
+					all &= header.XStatus[0] == FaceMatchingConst.RES_OK;
+				}
+				catch (Exception)
+				{
+					all = false;
+				}
+			}
+			return all;
 		}
 
 		internal static string GetHash(string text, EHASHTYPE type)

@@ -11,8 +11,9 @@ namespace CALRIVEX.control.GUI.FMPanel.FaceMatching.Utilitys
 		public const string KEY2_GET_SYSTEM_INFO = "GetSystemInfo";
 		public const string KEY2_GET_SERVER_INFO_5_0 = "GetServerInfo_5_0";
 		public const string KEY2_CHECK_ENCRYPT_KEY = "CheckEncryptKey";
+		public const string KEY2_SYNC_CATEGORY = "SyncCategory";
 
-		private static readonly string[] Keys = { KEY2_GET_SYSTEM_INFO, KEY2_GET_SERVER_INFO_5_0, KEY2_CHECK_ENCRYPT_KEY };
+		private static readonly string[] Keys = { KEY2_GET_SYSTEM_INFO, KEY2_GET_SERVER_INFO_5_0, KEY2_CHECK_ENCRYPT_KEY, KEY2_SYNC_CATEGORY };
 
 		private static Dictionary<string, string> _paths = new Dictionary<string, string>();
 
