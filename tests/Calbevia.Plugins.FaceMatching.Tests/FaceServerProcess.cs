@@ -8,6 +8,27 @@ using System.Threading;
 namespace Calbevia.Plugins.FaceMatching.Tests
 {
 	/// <summary>
+	/// Base of the tests that keep settings (the settings window's file, the host's configuration):
+	/// they keep them in a folder of their own and run one after another.
+	/// </summary>
+	public abstract class SettingsFolder
+	{
+		static SettingsFolder()
+		{
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "fmtests" + Guid.NewGuid()));
+		}
+
+		internal static void WaitUntil(Func<bool> done)
+		{
+			for (int i = 0; i < 200 && !done(); i++)
+			{
+				Thread.Sleep(50);
+			}
+			Xunit.Assert.True(done());
+		}
+	}
+
+	/// <summary>
 	/// The face-server stand-in, started on a free loopback port for one test.
 	/// </summary>
 	public sealed class FaceServerProcess : IDisposable

@@ -16,27 +16,13 @@ namespace Calbevia.Plugins.FaceMatching.Tests
 	/// stand-in; the settings file is kept in a folder of the tests' own.
 	/// </summary>
 	[Collection("Settings")]
-	public class SetupWindowTests
+	public class SetupWindowTests : SettingsFolder
 	{
-		static SetupWindowTests()
-		{
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "fmtests" + Guid.NewGuid()));
-		}
-
-		internal static void WaitUntil(Func<bool> done)
-		{
-			for (int i = 0; i < 200 && !done(); i++)
-			{
-				Thread.Sleep(50);
-			}
-			Assert.True(done());
-		}
-
 		private static WindowServerEditViewModel ConnectTest(string port)
 		{
 			WindowServerEditViewModel vm = new WindowServerEditViewModel(WindowServerEditViewModel.EditModeType.New) { IPAddr = "127.0.0.1", Port = port, EncryptionKey = "stale" };
 			vm.ConnectTestCommand.Execute(null);
-			WaitUntil(() => vm.Status != Resources.ConnectionTestProcessing && vm.OpeMode != string.Empty || vm.EncryptionKey == string.Empty);
+			SettingsFolder.WaitUntil(() => vm.Status != Resources.ConnectionTestProcessing && vm.OpeMode != string.Empty || vm.EncryptionKey == string.Empty);
 			return vm;
 		}
 
@@ -49,16 +35,16 @@ namespace Calbevia.Plugins.FaceMatching.Tests
 				Assert.Equal(Resources.ConnectionTestOK, vm.Status);
 				Assert.Equal(new[] { "ASF950", "5.00", "5.10", "1" }, new[] { vm.Model, vm.Version, vm.ASFVersion, vm.OpeMode });
 				Assert.True(vm.IsEnabledEncryption);
-				WaitUntil(() => CommonUtil.EncryptHashType == CommonUtil.EHASHTYPE.SHA1);
+				SettingsFolder.WaitUntil(() => CommonUtil.EncryptHashType == CommonUtil.EHASHTYPE.SHA1);
 
 				vm.EncryptionKey = "abcDEF12";
 				vm.EncryptionTestCommand.Execute(null);
-				WaitUntil(() => vm.EncryptionStatus != Resources.EncryptionTestProcessing);
+				SettingsFolder.WaitUntil(() => vm.EncryptionStatus != Resources.EncryptionTestProcessing);
 				Assert.Equal(Resources.EncryptionTestOK, vm.EncryptionStatus);
 
 				vm.EncryptionKey = "abcDEF13";
 				vm.EncryptionTestCommand.Execute(null);
-				WaitUntil(() => vm.EncryptionStatus != Resources.EncryptionTestProcessing);
+				SettingsFolder.WaitUntil(() => vm.EncryptionStatus != Resources.EncryptionTestProcessing);
 				Assert.Equal(Resources.EncryptionTestNG, vm.EncryptionStatus);
 			}
 

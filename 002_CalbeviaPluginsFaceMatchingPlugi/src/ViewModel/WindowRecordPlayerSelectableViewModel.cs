@@ -36,7 +36,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.ViewModel
         public event UCRegistFaceImageCallDelegate evRegistFaceImageCall;
         public event UCSetFaceImageCallDelegate evSetFaceImageCall;
 
-        public WindowRecordPlayerSelectableViewModel(FrameworkElement view, Canvas adorner, int cameraID, DateTime start, ImageViewerWpfControl viewer)
+        public WindowRecordPlayerSelectableViewModel(DependencyObject view, Canvas adorner, int cameraID, DateTime start, ImageViewerWpfControl viewer)
             : base(start, adorner)
         {
             View = view;

@@ -12,14 +12,7 @@ namespace Calbevia.Plugins.FaceMatching.Common
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		// Kept as object so that a view model's own logic loads where no WPF runtime is present.
-		private object _view;
-
-		public FrameworkElement View
-		{
-			get { return (FrameworkElement)this._view; }
-			set { this._view = value; }
-		}
+		public DependencyObject View { get; set; }
 
 		protected void RaisePropertyChanged(string propertyName)
 		{
