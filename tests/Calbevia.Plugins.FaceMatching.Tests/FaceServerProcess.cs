@@ -41,7 +41,7 @@ namespace Calbevia.Plugins.FaceMatching.Tests
 		{
 			this.Port = FreePort();
 			string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FaceServer.exe");
-			this._process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --port " + this.Port + " " + options) { UseShellExecute = false, RedirectStandardOutput = true });
+			this._process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --port " + this.Port + " " + options) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
 			this._process.OutputDataReceived += (sender, args) => this.Output += args.Data + "\n";
 			this._process.BeginOutputReadLine();
 			for (int i = 0; i < 100 && !this.Output.Contains("Face server stand-in"); i++)
@@ -51,6 +51,15 @@ namespace Calbevia.Plugins.FaceMatching.Tests
 		}
 
 		public string Output { get; private set; } = string.Empty;
+
+		/// <summary>
+		/// A command on the stand-in's standard input.
+		/// </summary>
+		public void Send(string command)
+		{
+			this._process.StandardInput.WriteLine(command);
+			this._process.StandardInput.Flush();
+		}
 
 		public static string FreePort()
 		{
