@@ -30,8 +30,12 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase
         private System.Drawing.Color _fetchingColor;
         private int _alarmCount;
 
+        /// <summary>
+        /// A new view item takes over the alarm flow from the one before it.
+        /// </summary>
         public static void CreateInstance()
         {
+            Instance?.CloseFaceAlarmListener();
             Instance = new PluginControlFaceMatching();
         }
 
