@@ -91,15 +91,12 @@ namespace Lib_FaceTracking
 	}
 
 	/// <summary>
-	/// The capture time of a frame.
+	/// The capture time of a frame; the stand-in links faces by overlap alone, so it keeps none.
 	/// </summary>
 	public class CMCTTime_ex : IDisposable
 	{
-		private DateTime _time;
-
 		public void GetTime()
 		{
-			this._time = DateTime.Now;
 		}
 
 		public void Dispose()
