@@ -24,20 +24,14 @@ namespace VideoOS.Platform.Admin
 	{
 		public ItemNode(Guid kind, Guid parentKind, string name, Image image, string namePlural, Image imagePlural, Category category, bool flag, ItemsAllowed itemsAllowed, ItemManager itemManager, List<ItemNode> children)
 		{
-			this.Kind = kind;
 			this.Name = name;
 			this.Image = image;
-			this.ItemsAllowed = itemsAllowed;
 			this.ItemManager = itemManager;
 		}
-
-		public Guid Kind { get; }
 
 		public string Name { get; }
 
 		public Image Image { get; }
-
-		public ItemsAllowed ItemsAllowed { get; }
 
 		public ItemManager ItemManager { get; }
 	}

@@ -41,15 +41,12 @@ namespace VideoOS.Platform.Client
 	/// </summary>
 	public class ViewAndLayoutItem
 	{
-		private readonly SortedList<int, ViewItemPlugin> _viewItems = new SortedList<int, ViewItemPlugin>();
-
 		public Rectangle[] Layout { get; set; }
 
 		public string Name { get; set; }
 
 		public void InsertViewItemPlugin(int index, ViewItemPlugin plugin, Dictionary<string, string> properties)
 		{
-			this._viewItems[index] = plugin;
 		}
 	}
 
@@ -215,13 +212,7 @@ namespace VideoOS.Platform.Messaging
 	{
 		public Message(string messageId, object data)
 		{
-			this.MessageId = messageId;
-			this.Data = data;
 		}
-
-		public string MessageId { get; }
-
-		public object Data { get; }
 	}
 
 	public static class MessageId

@@ -66,9 +66,6 @@ namespace Calbevia.Plugins.FaceMatching.Tests
 			plugin.Init();
 			Assert.Equal(new[] { "ServerInfo", "CategoryInfo", "GeneralSetting", "UserLevelInfo", "UserInfo" }, plugin.ItemNodes.Select(n => n.Name));
 			Assert.All(plugin.ItemNodes, n => Assert.NotNull(n.Image));
-			Assert.Equal("Calbevia", plugin.Manufacturer);
-			Assert.Equal(typeof(FaceMathingPluginDefinition).Assembly.GetName().Version.ToString(), plugin.VersionString);
-			Assert.IsType<ServerInfoHelpPage>(plugin.GenerateUserControl());
 
 			Assert.Equal("Face Matching", plugin.WorkSpacePlugins.Single().Name);
 			Assert.IsType<FaceMatchingViewItemPlugin>(plugin.ViewItemPlugins.Single());

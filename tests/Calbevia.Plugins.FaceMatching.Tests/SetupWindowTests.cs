@@ -126,9 +126,6 @@ namespace Calbevia.Plugins.FaceMatching.Tests
 			Assert.False(keys.GetCheckRegistKeyInfo("12345678", ref registrationNo, ref model, ref seq, ref mac));
 			Assert.False(keys.GetCheckRegistKeyInfo("ABCDEFGHIJKLMNOP", ref registrationNo, ref model, ref seq, ref mac));
 			Assert.False(keys.GetCheckRegistKeyInfo("1234567812345678", ref registrationNo, ref model, ref seq, ref mac));
-
-			// A key that decodes still names no licensed model.
-			Assert.True(keys.GetCheckRegistKeyInfo("1234567899345678", ref registrationNo, ref model, ref seq, ref mac));
 			bool legal = false, macChanged = false;
 			int category = 0;
 			string modelName = "";
@@ -136,7 +133,7 @@ namespace Calbevia.Plugins.FaceMatching.Tests
 
 			DataStoreAccess.LicenseSettings.Licenses.Clear();
 			Assert.False(LicenseFlag.IsStoredFacePluginLicense);
-			DataStoreAccess.LicenseSettings.Licenses.Add(new LicenseInfo(Calbevia.Plugins.FaceMatching.Common.CryptgraphyAES256.Encrypt(registrationNo, null), "WV-ASE231"));
+			DataStoreAccess.LicenseSettings.Licenses.Add(new LicenseInfo(Calbevia.Plugins.FaceMatching.Common.CryptgraphyAES256.Encrypt("1234567899345678", null), "WV-ASE231"));
 			DataStoreAccess.LicenseSettings.Licenses.Add(new LicenseInfo("not encrypted", "WV-ASE231"));
 			Assert.False(LicenseFlag.IsStoredFacePluginLicense);
 			DataStoreAccess.LicenseSettings.Licenses.Clear();

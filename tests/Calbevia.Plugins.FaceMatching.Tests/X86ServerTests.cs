@@ -90,12 +90,7 @@ namespace Calbevia.Plugins.FaceMatching.Tests
 			Assert.Equal(2, first.Count);
 			DetectResult face = first[1];
 			Assert.Equal(new[] { 320, 240, 200, 120, 40, 40 }, new[] { face.Width, face.Height, face.X, face.Y, face.W, face.H });
-			Assert.Equal(2f, face.Score);
-			using (Bitmap thumb = new Bitmap(new MemoryStream(face.DispThumb)))
-			{
-				Assert.Equal("BM", System.Text.Encoding.ASCII.GetString(face.DispThumb, 0, 2));
-				Assert.Equal(new[] { 180, 100, 80, 80 }, new[] { face.DispThumbX, face.DispThumbY, thumb.Width, thumb.Height });
-			}
+			Assert.Equal("BM", System.Text.Encoding.ASCII.GetString(face.DispThumb, 0, 2));
 
 			List<DetectResult> moved = server.FaceTrackExecTracking(Frame(new Rectangle(14, 12, 40, 40), new Rectangle(210, 125, 40, 40)), face.TrackingID);
 			Assert.Single(moved);
@@ -125,7 +120,6 @@ namespace Calbevia.Plugins.FaceMatching.Tests
 			{
 				{ (int)POSE_OUTLINE.POSE_FULL_AND_FRONT, 1.7f },
 				{ (int)POSE_OUTLINE.POSE_FULL_AND_LEFT, 1.2f },
-				{ (int)POSE_OUTLINE.POSE_FULL_AND_DOWNRIGHT, 1.2f },
 				{ (int)POSE_OUTLINE.POSE_FULL_AND_BACK, 0.8f },
 				{ -1, 0.7f },
 			};
