@@ -109,10 +109,19 @@ namespace VideoOS.Platform
 
 		public void SaveItemConfiguration(Guid pluginId, Item item)
 		{
-			this.Find(pluginId, item.FQID.Kind, item.FQID.ObjectId).Remove();
-			this._store.Root.Add(new XElement("Item",
+			XElement element = new XElement("Item",
 				new XAttribute("plugin", pluginId), new XAttribute("kind", item.FQID.Kind), new XAttribute("id", item.FQID.ObjectId), new XAttribute("name", item.Name ?? string.Empty),
-				item.Properties.Select(p => new XElement("Property", new XAttribute("key", p.Key), p.Value == null ? null : new XAttribute("value", p.Value)))));
+				item.Properties.Select(p => new XElement("Property", new XAttribute("key", p.Key), p.Value == null ? null : new XAttribute("value", p.Value))));
+			// A stored item is replaced where it stands, so the items keep their order.
+			XElement stored = this.Find(pluginId, item.FQID.Kind, item.FQID.ObjectId).FirstOrDefault();
+			if (stored != null)
+			{
+				stored.ReplaceWith(element);
+			}
+			else
+			{
+				this._store.Root.Add(element);
+			}
 			this.Write();
 		}
 

@@ -106,32 +106,48 @@ namespace Calbevia.Plugins.FaceMatching.Tests
 			Assert.Equal("3", Add(servers, "Door").Properties["ServerNo"]);
 		}
 
+		private static Item AddServer(ItemManager servers, string port)
+		{
+			Control page = servers.GenerateDetailUserControl();
+			Item item = servers.CreateItem(null, null);
+			servers.FillUserControl(item);
+			Find<TextBox>(page, "ServerIPAddressTextBox").Text = "127.0.0.1";
+			Find<TextBox>(page, "ServerPortTextBox").Text = port;
+			servers.ValidateAndSaveUserControl();
+			return item;
+		}
+
 		[Fact]
 		public void CategoriesAreCappedAndSyncedInTheServiceOnly()
 		{
 			using (FaceServerProcess stand = new FaceServerProcess(""))
 			{
 				ItemManager servers = Manager(EnvironmentType.Service, "ServerInfo");
-				Control serverPage = servers.GenerateDetailUserControl();
-				servers.FillUserControl(servers.CreateItem(null, null));
-				Find<TextBox>(serverPage, "ServerIPAddressTextBox").Text = "127.0.0.1";
-				Find<TextBox>(serverPage, "ServerPortTextBox").Text = stand.Port;
-				servers.ValidateAndSaveUserControl();
+				AddServer(servers, stand.Port);
 
 				ItemManager categories = Manager(EnvironmentType.Service, "CategoryInfo");
 				Item vip = Add(categories, "VIP");
-				Add(categories, "Staff");
+				Item staff = Add(categories, "Staff");
+				categories.FillUserControl(vip);
+				categories.ValidateAndSaveUserControl();
 				Assert.Equal(new[] { "VIP", "Staff" }, categories.GetItems().Select(i => i.Properties["CategoryName"]));
-
-				categories.DeleteItem(vip);
-				WaitUntil(() => stand.Output.Contains("Categories received: 1 Staff 0;"));
 
 				using (Form form = Show(categories.GenerateOverviewUserControl()))
 				{
+					// The sync button shows while a server has not taken the categories.
 					Button sync = Find<Button>(form, "btnSyncToASF");
+					categories.DeleteItem(vip);
+					WaitUntil(() => stand.Output.Contains("Categories received: 1 Staff 0;"));
+					Assert.False(sync.Visible);
+
+					Item unreachable = AddServer(servers, FaceServerProcess.FreePort());
+					categories.DeleteItem(staff);
 					Assert.True(sync.Visible);
+
+					servers.DeleteItem(unreachable);
 					sync.PerformClick();
-					WaitUntil(() => stand.Output.Split('\n').Count(l => l.StartsWith("Categories received")) == 2);
+					Assert.False(sync.Visible);
+					WaitUntil(() => stand.Output.Split('\n').Count(l => l.StartsWith("Categories received")) == 3);
 				}
 
 				while (categories.IsContextMenuValid("ADD"))
@@ -142,7 +158,7 @@ namespace Calbevia.Plugins.FaceMatching.Tests
 
 				EnvironmentManager.Instance.EnvironmentType = EnvironmentType.Administration;
 				categories.DeleteItem(categories.GetItems()[0]);
-				Assert.Equal(2, stand.Output.Split('\n').Count(l => l.StartsWith("Categories received")));
+				Assert.Equal(3, stand.Output.Split('\n').Count(l => l.StartsWith("Categories received")));
 			}
 		}
 

@@ -63,13 +63,13 @@ namespace CALRIVEX.control.GUI.FMPanel.FaceMatching.Utilitys
 
 		/// <summary>
 		/// Sends the categories, at most maxCategories of them in their order, to every face
-		/// server; true when every server took them.
+		/// server; true while some server has not taken them, so the sync is still to do.
 		/// </summary>
 		public static bool ExecSyncCategory(SortedList<int, FaceMatchingConfigDetailV4> servers, SortedList<int, FaceCategoryDetail> categories, int maxCategories)
 		{
 			ParameterInfo.FixInitialize();
 			JArray list = new JArray(categories.Values.Take(maxCategories).Select(c => new JObject { ["id"] = c.CateID, ["name"] = c.CateName, ["color"] = c.CateColor }));
-			bool all = true;
+			bool pending = false;
 			foreach (FaceMatchingConfigDetailV4 server in servers.Values)
 			{
 				try
@@ -78,14 +78,14 @@ namespace CALRIVEX.control.GUI.FMPanel.FaceMatching.Utilitys
 					JObject request = new JObject { ["node_type"] = "0", ["check_key"] = JsonUtil.GetCheckKey(), ["category"] = list };
 					InterfaceHeader header = new InterfaceHeader();
 					new JsonUtil().PostJson(GetInterfaceUrl(ParameterInfo.KEY2_SYNC_CATEGORY, server.ServerIPAddress, server.ServerPort), request.ToString(), header, false);
-					all &= header.XStatus[0] == FaceMatchingConst.RES_OK;
+					pending |= header.XStatus[0] != FaceMatchingConst.RES_OK;
 				}
 				catch (Exception)
 				{
-					all = false;
+					pending = true;
 				}
 			}
-			return all;
+			return pending;
 		}
 
 		internal static string GetHash(string text, EHASHTYPE type)
