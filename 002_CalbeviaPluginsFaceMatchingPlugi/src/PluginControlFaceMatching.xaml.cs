@@ -17,7 +17,8 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase
     /// <summary>
     /// The face matching view item. With a stored licence it listens for the face servers' alarms,
     /// fetches the detected and the registered face image of each real-time alarm and shows them in
-    /// a notification; without one it shows the no-licence message and starts nothing.
+    /// a notification; without one it shows the no-licence message and starts nothing. Its context
+    /// menu opens the settings window.
     /// </summary>
     public partial class PluginControlFaceMatching : ViewItemWpfUserControl
     {
@@ -42,6 +43,8 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase
         private PluginControlFaceMatching()
         {
             InitializeComponent();
+            // The settings window is reached with or without a licence: its licence tab stores one.
+            SetupMenuItem.Click += new PluginFaceMatching().MenuItem_Click;
             CommonSetup.SetupXmlConfig();
             DataStoreAccess.Load();
             if (!LicenseFlag.IsStoredFacePluginLicense)
@@ -115,6 +118,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase
             _notification.TopDetailText = alarmTime.ToLocalTime().ToString();
             _notification.Count = ++_alarmCount;
             _notification.CategoryText = category;
+            _notification.CategoryTextVisibility = string.IsNullOrEmpty(category) ? Visibility.Collapsed : Visibility.Visible;
             _notification.CategoryColor = new SolidColorBrush(System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B));
             _notification.SearchFaceImage = ImageAssistant.ConvertBitmapToBitmapImage(new Bitmap(dctImage));
             _notification.RegistFaceImage = ImageAssistant.ConvertBitmapToBitmapImage(new Bitmap(regImage));
@@ -129,6 +133,11 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase
             _notification.Tag = alarm.ALMID;
             _notification.AddRecvAlarmDetail(new RecvAlarmItem { AlarmDttm = _notification.AlarmDttm, CamGUID = alarm.Guid, MatchingFaceUri = alarm.DCTPATH, RegisteredFaceUri = alarm.REGPATH });
             _notification.UpdateRemarks();
+            // Sized and placed at the bottom right of the window that shows the view item.
+            if (_notification.Owner != null)
+            {
+                _notification.AdjustSize(1, 0, false);
+            }
             _notification.Show();
         }
 
