@@ -175,13 +175,19 @@ namespace CALRIVEX.Lib.Common
 			// 入力画像に対し、現在時刻から顔検出を行う
 			inputTime.GetTime();
 			// The current time is stamped as the capture time of the frame; the tracker uses it to
-			// link faces across calls.
-			if (this.ExecDetect(camNo, 1, inputTime, image, detResults, ref facenum) != 0)
+			// link faces across calls. inputTime is released whether detection succeeds, fails or
+			// throws.
+			try
 			{
-				return ret;
+				if (this.ExecDetect(camNo, 1, inputTime, image, detResults, ref facenum) != 0)
+				{
+					return ret;
+				}
 			}
-			// On the failure path above, inputTime is returned without being disposed.
-			inputTime.Dispose();
+			finally
+			{
+				inputTime.Dispose();
+			}
 
 
 			ret = true;

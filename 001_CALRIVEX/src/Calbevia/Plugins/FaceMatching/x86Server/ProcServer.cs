@@ -96,11 +96,9 @@ namespace Calbevia.Plugins.FaceMatching.x86Server
 				return detResultsList;
 			}
 			// 画像の準備
-			Image img = null;
-			using (MemoryStream ms = new MemoryStream(imageByteArray))
-			{
-				img = new Bitmap(ms);
-			}
+			// The bitmap reads from its stream for as long as it lives, so the stream is left open
+			// and the bitmap is disposed when the call ends.
+			Image img = new Bitmap(new MemoryStream(imageByteArray));
 
 			DetectResultAsm[] detResults = new DetectResultAsm[MCT_MAX_DETECT_NUM];
 			for (int i = 0; i < MCT_MAX_DETECT_NUM; i++)
@@ -119,6 +117,7 @@ namespace Calbevia.Plugins.FaceMatching.x86Server
 					detResults[i].Dispose();
 				}
 				container.Dispose();
+				img.Dispose();
 				return detResultsList;
 			}
 
@@ -162,6 +161,7 @@ namespace Calbevia.Plugins.FaceMatching.x86Server
 				detResults[i].Dispose();
 			}
 			container.Dispose();
+			img.Dispose();
 
 			return detResultsList;
 		}
@@ -177,11 +177,9 @@ namespace Calbevia.Plugins.FaceMatching.x86Server
 			}
 
 			// 画像の準備
-			Image img = null;
-			using (MemoryStream ms = new MemoryStream(imageByteArray))
-			{
-				img = new Bitmap(ms);
-			}
+			// The bitmap reads from its stream for as long as it lives, so the stream is left open
+			// and the bitmap is disposed when the call ends.
+			Image img = new Bitmap(new MemoryStream(imageByteArray));
 
 			DetectResultAsm[] detResults = new DetectResultAsm[MCT_MAX_DETECT_NUM];
 			for (int i = 0; i < MCT_MAX_DETECT_NUM; i++)
@@ -199,6 +197,7 @@ namespace Calbevia.Plugins.FaceMatching.x86Server
 					detResults[i].Dispose();
 				}
 				container.Dispose();
+				img.Dispose();
 				return detResultsList;
 			}
 
@@ -239,6 +238,7 @@ namespace Calbevia.Plugins.FaceMatching.x86Server
 				detResults[i].Dispose();
 			}
 			container.Dispose();
+			img.Dispose();
 
 			return detResultsList;
 		}

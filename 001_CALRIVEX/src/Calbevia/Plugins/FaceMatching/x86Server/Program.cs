@@ -42,13 +42,19 @@ namespace Calbevia.Plugins.FaceMatching.x86Server
 					}
 
 					Process[] arryRet;
+					bool alive;
 					// Polls once a second while the named process exists; any instance with that
-					// name keeps the host alive.
+					// name keeps the host alive. Each poll's process objects are released.
 					do
 					{
 						arryRet = Process.GetProcessesByName(prosName);
+						alive = arryRet.Length > 0 && !arryRet[0].WaitForExit(1000);
+						foreach (Process process in arryRet)
+						{
+							process.Dispose();
+						}
 					}
-					while (arryRet.Length > 0 && !arryRet[0].WaitForExit(1000));
+					while (alive);
 				}
 				catch (Exception ex)
 				{
