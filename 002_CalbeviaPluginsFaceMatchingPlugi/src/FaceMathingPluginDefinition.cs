@@ -97,6 +97,12 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase
             // GeneralSetting and UserLevelInfo allow a single item, while ServerInfo, CategoryInfo
             // and UserInfo allow several. All five nodes sit under Category.Server and share the
             // same image for both the item and the parent node.
+            if (_treeNodeImage == null)
+            {
+                // Close released the image; it is loaded again as the static constructor does.
+                Assembly thisAssembly = Assembly.GetExecutingAssembly();
+                _treeNodeImage = Image.FromStream(thisAssembly.GetManifestResourceStream(thisAssembly.GetName().Name + ".Resources.Icon.png"));
+            }
             _itemNodes = new List<ItemNode>
                              {
                                  new ItemNode(ServerSettingKind, Guid.Empty, 
@@ -181,8 +187,8 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase
             _workSpaceToolbarPlugins.Clear();
             // The tree node image is static and shared by all instances, so disposing it here
             // affects every item node built from it; it is set to null so a second Close does not
-            // dispose it twice. The static constructor runs only once, so the image is not
-            // reloaded after this.
+            // dispose it twice. The static constructor runs only once, so Init loads the image
+            // again.
             if (_treeNodeImage != null)
             {
                 _treeNodeImage.Dispose();

@@ -76,6 +76,11 @@ namespace Calbevia.Plugins.FaceMatching.Tests
 				var (_, missingOk, _, presentOk) = Fetch(alarm.DCTPATH.Replace("detected", "missing"), alarm.REGPATH, "abcDEF12");
 				Assert.False(missingOk);
 				Assert.True(presentOk);
+
+				// A fetch asked for just after a finish, while the worker still waits, is done.
+				System.Threading.Thread.Sleep(200);
+				FaceThumbThreadManager.Instance.FinishFaceThumbThread();
+				Assert.True(Fetch(alarm.DCTPATH, alarm.REGPATH, "abcDEF12").Item2);
 				FaceThumbThreadManager.Instance.FinishFaceThumbThread();
 			}
 		}

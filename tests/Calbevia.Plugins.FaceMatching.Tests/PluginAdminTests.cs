@@ -104,6 +104,8 @@ namespace Calbevia.Plugins.FaceMatching.Tests
 			Assert.Equal("2", Add(servers, "Gate").Properties["ServerNo"]);
 			servers.DeleteItem(servers.GetItems().Single(i => i.Name == "Lobby"));
 			Assert.Equal("3", Add(servers, "Door").Properties["ServerNo"]);
+			// Servers created one after another on the same page are numbered apart.
+			Assert.Equal(new[] { "4", "5" }, new[] { servers.CreateItem(null, null), servers.CreateItem(null, null) }.Select(i => i.Properties["ServerNo"]));
 		}
 
 		private static Item AddServer(ItemManager servers, string port)
@@ -145,9 +147,16 @@ namespace Calbevia.Plugins.FaceMatching.Tests
 					Assert.True(sync.Visible);
 
 					servers.DeleteItem(unreachable);
+					// A server stored without address and port takes none from the server before it.
+					Item bare = new Item(new FQID(new ServerId("NA", "localhost", 80, Guid.NewGuid())) { ObjectId = Guid.NewGuid(), Kind = FaceMathingPluginDefinition.ServerSettingKind }, "Bare");
+					Configuration.Instance.SaveItemConfiguration(FaceMathingPluginDefinition.ServerSidePluginId, bare);
+					sync.PerformClick();
+					Assert.True(sync.Visible);
+
+					Configuration.Instance.DeleteItemConfiguration(FaceMathingPluginDefinition.ServerSidePluginId, bare);
 					sync.PerformClick();
 					Assert.False(sync.Visible);
-					WaitUntil(() => stand.Output.Split('\n').Count(l => l.StartsWith("Categories received")) == 3);
+					WaitUntil(() => stand.Output.Split('\n').Count(l => l.StartsWith("Categories received")) == 4);
 				}
 
 				while (categories.IsContextMenuValid("ADD"))
@@ -158,7 +167,7 @@ namespace Calbevia.Plugins.FaceMatching.Tests
 
 				EnvironmentManager.Instance.EnvironmentType = EnvironmentType.Administration;
 				categories.DeleteItem(categories.GetItems()[0]);
-				Assert.Equal(3, stand.Output.Split('\n').Count(l => l.StartsWith("Categories received")));
+				Assert.Equal(4, stand.Output.Split('\n').Count(l => l.StartsWith("Categories received")));
 			}
 		}
 
@@ -212,6 +221,9 @@ namespace Calbevia.Plugins.FaceMatching.Tests
 				Assert.Equal(new[] { "0", "2" }, new[] { user.Properties["IsAdmin"], user.Properties["Level"] });
 				Assert.False(Find<CheckBox>(form, "IsAdminCheckBox").Checked);
 				Assert.Equal(2, ((SimpleItemViewModel)Find<ComboBox>(form, "UserLevelComboBox").SelectedItem).Id);
+				// Clearing the page for the next user resets the level shown, which Save reads.
+				users.ClearUserControl();
+				Assert.Equal(0, ((SimpleItemViewModel)Find<ComboBox>(form, "UserLevelComboBox").SelectedItem).Id);
 				users.DeleteItem(user);
 				Assert.Empty(users.GetItems());
 			}

@@ -69,7 +69,10 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
 
             private void exportButton_Click(object sender, EventArgs e)
             {
-                Save();
+                if (!Save())
+                {
+                    return;
+                }
 
                 UCDialog ucd =
                     new UCDialog();
@@ -101,7 +104,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             }
 
 
-        private void Save()
+        private bool Save()
         {
             // ""チェック
             string categoryName = CategoryName1.Text;
@@ -123,13 +126,14 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
                 ucd.SetBtnName(errBtnMsg);
                 ucd.ExcIconVisibility(System.Windows.Visibility.Visible);
                 ucd.ShowDialog();
-                return;
+                return false;
             }
 
           
 
             // IsDirtyフラグON
             this.OnUserChange(null, null);
+            return true;
         }
 
         private void OnUserChange(object sender, EventArgs e)

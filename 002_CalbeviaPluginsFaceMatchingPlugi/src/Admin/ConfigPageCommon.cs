@@ -53,21 +53,20 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
                     // FRサーバリスト
                     List<Item> serverItems = Configuration.Instance.GetItemConfigurations(FaceMathingPluginDefinition.ServerSidePluginId, null, FaceMathingPluginDefinition.ServerSettingKind);
                     // FRサーバ設定情報を生成
-                    string ServerName = "";
-                    // These values are declared outside the server loop and are not reset for each
-                    // item. A server that lacks a property keeps the value read for an earlier
-                    // server.
-                    string IPAddress = "";
-                    string portString = "";
-                    string ServerModel = "";
-                    string ServerVersion = "";
-                    string EncryptionKey = "";
-                    string OperationalMode = "";
                     int autonum = 0;
                     // Server IDs are numbered from 1 in the order configuration returns the items,
                     // so the SortedList keys never repeat. Two servers give "1" and "2".
                     foreach (Item item in serverItems)
                     {
+                        // Each server starts from empty values, so one that lacks a property takes
+                        // nothing from an earlier server.
+                        string ServerName = "";
+                        string IPAddress = "";
+                        string portString = "";
+                        string ServerModel = "";
+                        string ServerVersion = "";
+                        string EncryptionKey = "";
+                        string OperationalMode = "";
                         foreach (var kvp in item.Properties)
                         {
                             switch (kvp.Key)
@@ -172,9 +171,8 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
                 WriteSyncCategoryToASFInfo(fRet);
             }
 
-            // Returns true even when ExecSyncCategory reports false. Only an exception gives
-            // false.
-            return true;
+            // ExecSyncCategory gives true while some server has not taken the categories.
+            return !fRet;
         }
 
         /// <summary>

@@ -134,7 +134,9 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             {
                 if (item.Id == (int)_dateFormat)
                 {
+                    // Its default is not the list's first entry, so the combo box shows it too.
                     DateFormatSelectedItem = item;
+                    DateFormatComboBox.SelectedItem = item;
                     break;
                 }
             }

@@ -124,9 +124,9 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             {
                 if (cb.Id == (int)nLevel)
                 {
-                    // As in the constructor, only UserLevelSelectedItem is reset, not the ComboBox
-                    // selection.
+                    // The ComboBox is reset too, since Save reads the level from it.
                     UserLevelSelectedItem = cb;
+                    UserLevelComboBox.SelectedItem = cb;
                     break;
                 }
             }

@@ -175,7 +175,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
 
             // ServerNo is one more than the highest number in sortList, or 0 when sortList is
             // empty. For example, servers 0, 2 and 5 give 6. sortList holds what was stored at its
-            // last rebuild in GenerateDetailUserControl or DeleteItem.
+            // last rebuild in GenerateDetailUserControl, CreateItem or DeleteItem.
             int seqno = 0;
 
             if (sortList.Count > 0)
@@ -213,6 +213,8 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             // Saved at once, so the server is numbered and stored before the user fills in its
             // details.
             Configuration.Instance.SaveItemConfiguration(FaceMathingPluginDefinition.ServerSidePluginId, CurrentItem);
+            // Rebuilt so the next new server is numbered after this one.
+            setupServerInfoList();
 
             return CurrentItem;
         }

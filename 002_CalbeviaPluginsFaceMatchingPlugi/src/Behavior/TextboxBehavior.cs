@@ -33,6 +33,10 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Behavior
             // has no effect.
             if (textbox == null) return;
 
+            // Removed first, so a limit that changes again leaves one handler of each.
+            textbox.TextChanged -= OnTextChanged;
+            textbox.PreviewTextInput -= OnPreviewTextInput;
+            textbox.PreviewKeyDown -= OnPreviewKeyDown;
             textbox.TextChanged += OnTextChanged;
             textbox.PreviewTextInput += OnPreviewTextInput;
             textbox.PreviewKeyDown += OnPreviewKeyDown;

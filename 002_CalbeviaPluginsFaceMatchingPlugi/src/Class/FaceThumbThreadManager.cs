@@ -41,9 +41,10 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Class
                 _quePath.Enqueue(new string[] { DctPath, RegPath });
             }
 
+            // Cleared before the check, so a thread still alive after a finish goes on working.
+            _isFinish = false;
             if (_thread == null || _thread.IsAlive == false)
             {
-                _isFinish = false;
                 _thread = null;
                 _thread = new Thread(new ThreadStart(GetFaceThumbThread));
                 _thread.IsBackground = true;
@@ -91,7 +92,10 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Class
                             GetFaceThumbCompleted(dctImage, dctResult, regImage, regResult);
                         }
 
-                        _quePath.TrimExcess();
+                        lock (_lock)
+                        {
+                            _quePath.TrimExcess();
+                        }
                     }
                     else
                     {
@@ -146,7 +150,9 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Class
                     decryptStream.Dispose();
                 }
 
-                retImage = new Bitmap(tempStream);
+                // The bitmap reads from its stream for as long as it lives, so it gets one of its
+                // own that the finally block below leaves open.
+                retImage = new Bitmap(new System.IO.MemoryStream(tempStream.ToArray()));
                 retResult = true;
             }
             catch (Exception)

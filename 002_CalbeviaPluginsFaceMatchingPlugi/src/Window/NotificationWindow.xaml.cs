@@ -195,6 +195,8 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Window
             get { return (BitmapImage)GetValue(SearchFaceImageProperty); }
             set
             {
+                // Stored first, so the face frame check below sees the new image.
+                SetValue(SearchFaceImageProperty, value);
                 try
                 {
                     if (value != null)
@@ -213,7 +215,6 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Window
                 {
 
                 }
-                SetValue(SearchFaceImageProperty, value);
             }
         }
 
@@ -569,6 +570,11 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Window
                 ImageMaxSize = sizeConfig.ImageMaxSize;
                 _lastFMWidth = Width;
                 _lastFMHeight = Height;
+            }
+
+            if (Owner == null) // オーナーがない場合は位置を変えない
+            {
+                return;
             }
 
             if (Owner.WindowState == WindowState.Normal) // オーナーがフルスクリーンじゃない場合

@@ -50,6 +50,9 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Window
         #region Private Variables
         private IList<DataType> _streams;
         private FQID _playbackFQID;
+
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
         #endregion
         #region Constructors
 
@@ -90,10 +93,13 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Window
             EnvironmentManager.Instance.SendMessage(new Message(MessageId.SmartClient.PlaybackCommand, new PlaybackCommandData() { Command = "Goto", DateTime = vm.StartDateTime }), _playbackFQID);
 
             // Converts the WinForms icon resource into a WPF BitmapSource so it can be shown as
-            // the face-detect button image.
+            // the face-detect button image; the BitmapSource holds its own copy, so the GDI
+            // bitmap is deleted after.
+            IntPtr hBitmap = Properties.Resources.Icon.GetHbitmap();
             System.Windows.Media.Imaging.BitmapSource bitmapSource = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
-                                                Properties.Resources.Icon.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty,
+                                                hBitmap, IntPtr.Zero, Int32Rect.Empty,
                                                 System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+            DeleteObject(hBitmap);
             ImageFD.Source = bitmapSource;
         }
 
