@@ -344,9 +344,10 @@ namespace Calbevia.Plugins.FaceMatching.SetupWindow.ViewModel
         #region Setting Value Notify
         /// <summary>
         /// Copies the stored settings into the page. Categories are filled through the collection
-        /// itself, so that part raises neither DataModifiedEvent nor AddCommand's
-        /// CanExecuteChanged. Every other value goes through its setter, which raises
-        /// DataModifiedEvent whenever the loaded value differs from the current one.
+        /// itself, so that part raises no DataModifiedEvent; AddCommand's CanExecuteChanged is
+        /// raised after it, since the cap depends on the count. Every other value goes through its
+        /// setter, which raises DataModifiedEvent whenever the loaded value differs from the
+        /// current one.
         /// </summary>
         public void SetSettingData()
         {
@@ -356,6 +357,7 @@ namespace Calbevia.Plugins.FaceMatching.SetupWindow.ViewModel
             {
                 CategoryItems.Add(info);
             }
+            RaiseCanExecuteChanged(AddCommand);
 
             Similarity = DataStoreAccess.GeneralSettings.Similarity;
 

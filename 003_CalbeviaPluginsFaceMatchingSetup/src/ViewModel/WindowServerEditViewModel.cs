@@ -291,6 +291,8 @@ namespace Calbevia.Plugins.FaceMatching.SetupWindow.ViewModel
             {
                 _EncryptionKey = value;
                 RaisePropertyChanged("EncryptionKey");
+                // The key field's visibility depends on the key as well.
+                RaisePropertyChanged("EncryptionVisibility");
             }
         }
 
@@ -560,9 +562,9 @@ namespace Calbevia.Plugins.FaceMatching.SetupWindow.ViewModel
                     ASFVersion = sASFVersion;
                     OpeMode = sOpeMode;
                     // Chooses the hash type used by CommonUtil from the reported version and
-                    // operation mode: SHA1 for version 2 or above in mode "1", MD5 otherwise. It
+                    // operation mode: SHA1 for version 2.00 or above in mode "1", MD5 otherwise. It
                     // is a shared setting, so it affects later calls, not only this dialog.
-                    if(CommonUtil._versionStringToInt(ASFVersion) >= 2 && sOpeMode == "1")
+                    if(CommonUtil._versionStringToInt(ASFVersion) >= 200 && sOpeMode == "1")
                     {
                         CommonUtil.EncryptHashType = CommonUtil.EHASHTYPE.SHA1;
                     }
