@@ -181,9 +181,9 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
         {
             if (command == "ADD")
             {
-                // Caps categories at 10: with 10 or more stored, the Add command is disabled.
-                // Other commands go to the base check.
-                if ( GetItems().Count >= 10 )
+                // Caps categories at MAX_CATEGORIES: with that many stored, the Add command is
+                // disabled. Other commands go to the base check.
+                if ( GetItems().Count >= ConfigPageCommon.MAX_CATEGORIES )
                 {
                     return false;
                 }

@@ -237,17 +237,17 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Class
             {
                 int offset = 0;
 
-                if (data.Length >= 0x14)
+                if (data.Length >= MelbetecAlarmFormatBasic.Length)
                 {
                     try
                     {
                         this.FormaType |= FormaTypes.Basic;
                         this.Basic = new MelbetecAlarmFormatBasic(data);
-                        offset += 0x14;
+                        offset += MelbetecAlarmFormatBasic.Length;
                     }catch(Exception ex) { Trace.WriteLine(ex.ToString()); }
                 }
 
-                if (data.Length >= (offset + 0x0c))
+                if (data.Length >= (offset + MelbetecAlarmFormatExtended.MinLength))
                 {
                     try { 
                        byte[] id = new byte[2];
@@ -262,7 +262,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Class
                     }catch(Exception ex) { Trace.WriteLine(ex.ToString()); }
                 }
 
-                if (data.Length >= (offset + 0x18))
+                if (data.Length >= (offset + MelbetecAlarmFormatSourceInfo.Length))
                 {
                     try { 
                        byte[] id = new byte[2];
