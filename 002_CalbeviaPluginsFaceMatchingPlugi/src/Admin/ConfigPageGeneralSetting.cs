@@ -180,11 +180,10 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             if (item.Contains("DispFaceFrame")) { FaceFrameOnTheAlarmFaceImageCheckBox.Checked = (item.Properties["DispFaceFrame"] == "1") ? true : false; }
             if (item.Contains("InitialScreen"))
             {
-                SelectableInitialScrrens _initialScreen = SelectableInitialScrrens.Alarm;
                 // int.Parse throws on a missing-digit or non-numeric value. Any integer casts to
                 // the enum without a range check; a number with no matching list entry, such as 9,
                 // leaves the earlier selection as it was.
-                _initialScreen = (SelectableInitialScrrens)int.Parse(item.Properties["InitialScreen"]);
+                SelectableInitialScrrens _initialScreen = (SelectableInitialScrrens)int.Parse(item.Properties["InitialScreen"]);
                 foreach (var initialScreen in InitialScreenItems)
                 {
                     if (initialScreen.Id == (int)_initialScreen)
@@ -200,8 +199,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
 
             if (item.Contains("DateFormat"))
             {
-                DateFormat _dateFormat = DateFormat.DD_MM_YYYY;
-                _dateFormat = (DateFormat)int.Parse(item.Properties["DateFormat"]);
+                DateFormat _dateFormat = (DateFormat)int.Parse(item.Properties["DateFormat"]);
                 foreach (var dateFormat in DateFormatItems)
                 {
                     if (dateFormat.Id == (int)_dateFormat)
@@ -215,8 +213,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
 
             if (item.Contains("TimeFormat"))
             {
-                TimeFormat _timeFormat = TimeFormat.HH_mm_ss;
-                _timeFormat = (TimeFormat)int.Parse(item.Properties["TimeFormat"]);
+                TimeFormat _timeFormat = (TimeFormat)int.Parse(item.Properties["TimeFormat"]);
                 foreach (var timeFormat in TimeFormatItems)
                 {
                     if (timeFormat.Id == (int)_timeFormat)
@@ -363,16 +360,11 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             AlarmDeletion1 = this.AlarmDeletionCheckBox.Checked ? "1" : "0";
             DispFaceFrame = this.FaceFrameOnTheAlarmFaceImageCheckBox.Checked ? "1" : "0";
 
-            var selectedInitialScreen = this.InitialScreenComboBox1.SelectedItem;
             // "as" yields null when the combo box has no selection. Readers of the SelectedItem
             // properties must allow for null.
-            InitialScreenSelectedItem = selectedInitialScreen as SimpleItemViewModel;
-
-            var selectedDateFormat = DateFormatComboBox.SelectedItem;
-            DateFormatSelectedItem = selectedDateFormat as SimpleItemViewModel;
-
-            var selectedTimeFormat = TimeFormatComboBox.SelectedItem;
-            TimeFormatSelectedItem = selectedTimeFormat as SimpleItemViewModel;
+            InitialScreenSelectedItem = this.InitialScreenComboBox1.SelectedItem as SimpleItemViewModel;
+            DateFormatSelectedItem = DateFormatComboBox.SelectedItem as SimpleItemViewModel;
+            TimeFormatSelectedItem = TimeFormatComboBox.SelectedItem as SimpleItemViewModel;
 
             // The sender and args passed here are ignored; OnUserChange always reports this
             // control with fresh EventArgs.

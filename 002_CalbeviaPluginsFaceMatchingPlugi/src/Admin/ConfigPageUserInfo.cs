@@ -96,10 +96,9 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             // 操作レベルをドロップダウンに反映する。
             if( item.Contains("Level") )
             {
-                SelectableUserLevels nLevel = SelectableUserLevels.Level0;
                 // A value that isn't numeric throws here. A number outside 0 to 5 matches no item
                 // and leaves the selection unchanged.
-                nLevel = (SelectableUserLevels)int.Parse(item.Properties["Level"]);
+                SelectableUserLevels nLevel = (SelectableUserLevels)int.Parse(item.Properties["Level"]);
                 foreach (SimpleItemViewModel cb in UserLevelItems)
                 {
                     if (cb.Id == (int)nLevel)
@@ -158,9 +157,8 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             // 管理者権限有無チェックを保存する
             IsAdmin = (IsAdminCheckBox.Checked) ? "1" : "0";
             // 操作レベルを保存する。
-            SimpleItemViewModel item = (SimpleItemViewModel)UserLevelComboBox.SelectedItem;
             // This is null when nothing is selected in the ComboBox.
-            UserLevelSelectedItem = item;
+            UserLevelSelectedItem = (SimpleItemViewModel)UserLevelComboBox.SelectedItem;
 
             // The fields are set before the event is raised so that handlers see the new values.
             // UserName needs no copy because it reads the TextBox directly.

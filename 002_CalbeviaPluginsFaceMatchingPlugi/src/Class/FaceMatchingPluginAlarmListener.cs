@@ -443,8 +443,8 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Class
                 byte[] _b = (byte[])b.Clone();
                 if (BitConverter.IsLittleEndian) Array.Reverse(_b);
                 if (b.Length >= 8) return (int)BitConverter.ToInt64(_b, 0);
-                else if (b.Length >= 4) return (int)BitConverter.ToInt32(_b, 0);
-                else if (b.Length >= 2) return (int)BitConverter.ToInt16(_b, 0);
+                else if (b.Length >= 4) return BitConverter.ToInt32(_b, 0);
+                else if (b.Length >= 2) return BitConverter.ToInt16(_b, 0);
                 else if (b.Length >= 1) return Convert.ToInt32(_b[0]);
                 else return 0;
             }

@@ -45,7 +45,6 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Class
             _isFinish = false;
             if (_thread == null || _thread.IsAlive == false)
             {
-                _thread = null;
                 _thread = new Thread(new ThreadStart(GetFaceThumbThread));
                 _thread.IsBackground = true;
                 _thread.Start();

@@ -55,10 +55,6 @@ namespace Calbevia.Plugins.FaceMatching.x86Server
 		// Add API for LX700 Plug-in : Start -------------
 		public List<FaceData> FaceDetectExecDetect(string fileName, int maxSize, int format,int resolution)
 		{
-			// Overwritten below; an empty list is only what a caller would see if construction
-			// were skipped.
-			List<FaceData> faceDataList = new List<FaceData>();
-
 			DetectResult_ex[] detResults = new DetectResult_ex[MCT_MAX_DETECT_NUM];
 			for (int i = 0; i < MCT_MAX_DETECT_NUM; i++)
 			{
@@ -75,8 +71,7 @@ namespace Calbevia.Plugins.FaceMatching.x86Server
 			// readable afterwards because they are separate managed objects.
 			faceDetect.Dispose();
 
-			faceDataList = new List<FaceData>(new FaceDataList(detResults, facenum));
-			return faceDataList;
+			return new List<FaceData>(new FaceDataList(detResults, facenum));
 		}
 
 		public List<DetectResult> FaceTrackExecTrackingFirst(byte[] imageByteArray, int trackingID)
