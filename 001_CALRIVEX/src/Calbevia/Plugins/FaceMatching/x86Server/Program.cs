@@ -21,35 +21,35 @@ namespace Calbevia.Plugins.FaceMatching.x86Server
 				Directory.SetCurrentDirectory(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
 
 				string serviceURI = "net.pipe://localhost";
-				string serviceMiniEXE = "InterProcessCommunication";
+				string serviceAddress = "InterProcessCommunication";
 
 				ServiceHost host = new ServiceHost(new ProcServer(), new[] { new Uri(serviceURI) });
 				NetNamedPipeBinding namedPipeBinding = new NetNamedPipeBinding();
 				// 128 MiB (134217728 = 128 * 1024 * 1024), large enough for whole frame images in
 				// one message.
 				namedPipeBinding.MaxReceivedMessageSize = 134217728;
-				host.AddServiceEndpoint(typeof(IBridgeX86Contract), namedPipeBinding, serviceMiniEXE);
+				host.AddServiceEndpoint(typeof(IBridgeX86Contract), namedPipeBinding, serviceAddress);
 				host.Open();
 
 				try
 				{
-					string prosName = "";
+					string processName = "";
 					// With no argument the process name is empty, so the lookup finds no process
 					// and the host closes at once.
 					if (args.Length > 0)
 					{
-						prosName = args[0];
+						processName = args[0];
 					}
 
-					Process[] arryRet;
+					Process[] processes;
 					bool alive;
 					// Polls once a second while the named process exists; any instance with that
 					// name keeps the host alive. Each poll's process objects are released.
 					do
 					{
-						arryRet = Process.GetProcessesByName(prosName);
-						alive = arryRet.Length > 0 && !arryRet[0].WaitForExit(1000);
-						foreach (Process process in arryRet)
+						processes = Process.GetProcessesByName(processName);
+						alive = processes.Length > 0 && !processes[0].WaitForExit(1000);
+						foreach (Process process in processes)
 						{
 							process.Dispose();
 						}
