@@ -7,41 +7,41 @@ namespace CALRIVEX.Lib.Common
 	/// </summary>
 	public class DetectResultAsm : DetectResult_ex
 	{
-		private const float _detectScore_d1 = 10f;
-		private const float _detectScore_d2 = 1f;
-		private const float _detectScore_d3 = 0.5f;
-		private const float _detectScore_d4 = 0.1f;
+		private const float _detectScore_confDivisor = 10f;
+		private const float _detectScore_front = 1f;
+		private const float _detectScore_side = 0.5f;
+		private const float _detectScore_back = 0.1f;
         
 		/// <summary>
 		/// Score計算
 		/// </summary>
 		public static float GetDetectScore(DetectResultAsm detResult)
 		{
-			float poseScroe;
+			float poseScore;
 
 			// Pose weights: front 1, side or down-side 0.5, back 0.1, anything else 0.
 			if (detResult.pose == (int)POSE_OUTLINE.POSE_FULL_AND_FRONT)
 			{
-				poseScroe = _detectScore_d2;
+				poseScore = _detectScore_front;
 			}
 			else if (detResult.pose == (int)POSE_OUTLINE.POSE_FULL_AND_LEFT ||
 				detResult.pose == (int)POSE_OUTLINE.POSE_FULL_AND_RIGHT ||
 				detResult.pose == (int)POSE_OUTLINE.POSE_FULL_AND_DOWNLEFT ||
 				detResult.pose == (int)POSE_OUTLINE.POSE_FULL_AND_DOWNRIGHT)
 			{
-				poseScroe = _detectScore_d3;
+				poseScore = _detectScore_side;
 			}
 			else if (detResult.pose == (int)POSE_OUTLINE.POSE_FULL_AND_BACK)
 			{
-				poseScroe = _detectScore_d4;
+				poseScore = _detectScore_back;
 			}
 			else
 			{
-				poseScroe = 0.0f;
+				poseScore = 0.0f;
 			}
 			// conf is scaled down by 10 and the pose weight added; for example conf 7 with a
 			// frontal pose gives 0.7 + 1 = 1.7.
-			return detResult.conf / _detectScore_d1 + poseScroe;
+			return detResult.conf / _detectScore_confDivisor + poseScore;
 		}
 
 		/// <summary>
