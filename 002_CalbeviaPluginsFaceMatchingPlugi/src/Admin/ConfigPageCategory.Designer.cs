@@ -84,7 +84,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             this.OKButton.TabIndex = 102;
             this.OKButton.Text = "Apply";
             this.OKButton.UseVisualStyleBackColor = true;
-            this.OKButton.Click += new System.EventHandler(this.exportButton_Click);
+            this.OKButton.Click += new System.EventHandler(this.applyButton_Click);
             // 
             // panel1
             // 

@@ -67,7 +67,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             }
            
 
-            private void exportButton_Click(object sender, EventArgs e)
+            private void applyButton_Click(object sender, EventArgs e)
             {
                 if (!Save())
                 {

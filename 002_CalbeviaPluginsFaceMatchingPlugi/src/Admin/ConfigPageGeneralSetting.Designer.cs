@@ -129,7 +129,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             this.button1.TabIndex = 16;
             this.button1.Text = "Apply";
             this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.exportButton_Click);
+            this.button1.Click += new System.EventHandler(this.applyButton_Click);
             // 
             // InitScreenLabel5
             // 

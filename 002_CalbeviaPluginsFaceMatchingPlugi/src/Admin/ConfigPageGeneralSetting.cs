@@ -337,7 +337,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
         /// before the confirmation dialog is shown. ShowDialog blocks until the operator closes the
         /// dialog.
         /// </summary>
-        private void exportButton_Click(object sender, EventArgs e)
+        private void applyButton_Click(object sender, EventArgs e)
         {
             Save();
             UCDialog dlg = new UCDialog();

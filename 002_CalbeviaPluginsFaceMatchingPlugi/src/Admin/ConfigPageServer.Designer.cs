@@ -40,7 +40,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             this.TestButton = new System.Windows.Forms.Button() { Location = new System.Drawing.Point(400, 184), Name = "TestButton", Size = new System.Drawing.Size(75, 23), Text = "Test", UseVisualStyleBackColor = true };
             this.TestButton.Click += new System.EventHandler(this.TestButton_Click);
             this.OKButton = new System.Windows.Forms.Button() { Location = new System.Drawing.Point(400, 315), Name = "OKButton", Size = new System.Drawing.Size(75, 23), Text = "OK", UseVisualStyleBackColor = true };
-            this.OKButton.Click += new System.EventHandler(this.exportButton_Click);
+            this.OKButton.Click += new System.EventHandler(this.applyButton_Click);
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             this.panel1.Controls.Add(this.ServerSetupLabel);

@@ -148,7 +148,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
         /// <summary>
         /// OKボタン押下時のイベントハンドラ
         /// </summary>
-        private void exportButton_Click(object sender, EventArgs e)
+        private void applyButton_Click(object sender, EventArgs e)
         {
             string error = AskServer() ? CheckCanRegister() : Resources.SERVER_COMMUNICATION_ERROR;
             if (error == null)

@@ -89,7 +89,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             this.OKButton.TabIndex = 104;
             this.OKButton.Text = "OK";
             this.OKButton.UseVisualStyleBackColor = true;
-            this.OKButton.Click += new System.EventHandler(this.exportButton_Click);
+            this.OKButton.Click += new System.EventHandler(this.applyButton_Click);
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.OKButton);

@@ -138,7 +138,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void exportButton_Click(object sender, EventArgs e)
+        private void applyButton_Click(object sender, EventArgs e)
         {
             Save();
 

@@ -52,7 +52,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             PeopleSaerchDisplabel.Text = global::Calbevia.Plugins.FaceMatching.SetupWindow.Properties.Resources.UserManagementFuncPeopleSearch;
             PeploeHTMLLabel.Text = global::Calbevia.Plugins.FaceMatching.SetupWindow.Properties.Resources.UserManagementFuncOutputPeopleResult;
             AreaManageLabel.Text = global::Calbevia.Plugins.FaceMatching.SetupWindow.Properties.Resources.UserManagementFuncAreaRegist;
-            // button1 is the Apply button, and its Click event runs exportButton_Click.
+            // button1 is the Apply button, and its Click event runs applyButton_Click.
             button1.Text = global::Calbevia.Plugins.FaceMatching.SetupWindow.Properties.Resources.EditApply;
         }
 
@@ -540,7 +540,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
 
         #region Changed
 
-        private void exportButton_Click(object sender, EventArgs e)
+        private void applyButton_Click(object sender, EventArgs e)
         {
             // Save runs before the confirmation, so the values are written and the change event
             // has fired while the dialog is still open. This handler is wired to the Apply button
@@ -1459,7 +1459,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             this.button1.TabIndex = 100;
             this.button1.Text = "Apply";
             this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.exportButton_Click);
+            this.button1.Click += new System.EventHandler(this.applyButton_Click);
             // 
             // panel10
             // 
