@@ -107,7 +107,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
                 // stored value agree.
                 CurrentItem.Name = _userControl.CategoryName;
                 CurrentItem.Properties["CategoryName"] = _userControl.CategoryName;
-                CurrentItem.Properties["CategoryColor"] = _userControl.CategoryColor1;
+                CurrentItem.Properties["CategoryColor"] = _userControl.CategoryColor;
                 Configuration.Instance.SaveItemConfiguration(FaceMathingPluginDefinition.ServerSidePluginId, CurrentItem); 
                 if (fConfigurationChangedByUser == true)
                 {

@@ -13,13 +13,13 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             set { CategoryName1.Text = value; }
         }
 
-        internal string CategoryColor1
+        internal string CategoryColor
         {
-            get { return CategoryColor; }
-            set { CategoryColor = value; }
+            get { return categoryColor; }
+            set { categoryColor = value; }
         }
 
-        private string CategoryColor;
+        private string categoryColor;
 
         internal void FillContent(VideoOS.Platform.Item item)
         {
@@ -32,7 +32,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             {
                 int color = 0;
                 Int32.TryParse(item.Properties["CategoryColor"],out color);
-                this.CategoryColor1 = color.ToString();
+                this.CategoryColor = color.ToString();
                 byte a = (byte)((color & 0xFF000000) >> 24 & 0xFF);
                 byte r = (byte)((color & 0x00FF0000) >> 16 & 0xFF);
                 byte g = (byte)((color & 0x0000FF00) >> 8 & 0xFF);
@@ -114,7 +114,7 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             int g = colorCircle.BackColor.G<<8;
             int b = colorCircle.BackColor.B;
 
-            this.CategoryColor1 = (a + r + g + b).ToString();
+            this.CategoryColor = (a + r + g + b).ToString();
 
             if (string.IsNullOrEmpty(categoryName))
             {

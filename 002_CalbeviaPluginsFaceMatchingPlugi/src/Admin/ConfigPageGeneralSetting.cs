@@ -19,9 +19,9 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
         /// </summary>
         internal EventHandler ConfigurationChangedByUser;
         string similarity;
-        string LatestAlarm;
-        string ReportDisplay;
-        string AlarmDeletion;
+        string latestAlarm;
+        string reportDisplay;
+        string alarmDeletion;
         private ObservableCollection<SimpleItemViewModel> _InitialScreenItems = new ObservableCollection<SimpleItemViewModel>();
         private ObservableCollection<SimpleItemViewModel> _DateFormatItems = new ObservableCollection<SimpleItemViewModel>();
         private ObservableCollection<SimpleItemViewModel> _TimeFormatItems = new ObservableCollection<SimpleItemViewModel>();
@@ -231,24 +231,24 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
             set { similarity = value; }
         }
 
-        public string LatestAlarm1
+        public string LatestAlarm
         {
-            get { return LatestAlarm; }
-            set { LatestAlarm = value; }
+            get { return latestAlarm; }
+            set { latestAlarm = value; }
         }
 
-        public string ReportDisplay1
+        public string ReportDisplay
         {
            
-            get { return ReportDisplay; }
-            set { ReportDisplay = value; }
+            get { return reportDisplay; }
+            set { reportDisplay = value; }
         }
 
-        public string AlarmDeletion1
+        public string AlarmDeletion
         {
        
-            get { return AlarmDeletion; }
-            set { AlarmDeletion = value; }
+            get { return alarmDeletion; }
+            set { alarmDeletion = value; }
         }
 
         public string DispFaceFrame
@@ -355,9 +355,9 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
         private void Save()
         {
             Similarity = this.SimilarityCheckBox.Checked ? "1" : "0";
-            LatestAlarm1 = this.LatestAlarmCheckBox.Checked ? "1" : "0";
-            ReportDisplay1 = this.ReportDisplayCheckBox.Checked ? "1" : "0";
-            AlarmDeletion1 = this.AlarmDeletionCheckBox.Checked ? "1" : "0";
+            LatestAlarm = this.LatestAlarmCheckBox.Checked ? "1" : "0";
+            ReportDisplay = this.ReportDisplayCheckBox.Checked ? "1" : "0";
+            AlarmDeletion = this.AlarmDeletionCheckBox.Checked ? "1" : "0";
             DispFaceFrame = this.FaceFrameOnTheAlarmFaceImageCheckBox.Checked ? "1" : "0";
 
             // "as" yields null when the combo box has no selection. Readers of the SelectedItem

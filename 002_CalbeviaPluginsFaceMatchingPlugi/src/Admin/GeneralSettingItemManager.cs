@@ -127,9 +127,9 @@ namespace Calbevia.Plugins.FaceMatching.PluginBase.Admin
                 CurrentItem.Name = _userControl.Name;
                 CurrentItem.Properties["Similarity"] = _userControl.Similarity;
 
-                CurrentItem.Properties["GetLatestAlarm"] = _userControl.LatestAlarm1;
-                CurrentItem.Properties["StatisticalReport"] = _userControl.ReportDisplay1;
-                CurrentItem.Properties["ComfirmAlarmDel"] = _userControl.AlarmDeletion1;
+                CurrentItem.Properties["GetLatestAlarm"] = _userControl.LatestAlarm;
+                CurrentItem.Properties["StatisticalReport"] = _userControl.ReportDisplay;
+                CurrentItem.Properties["ComfirmAlarmDel"] = _userControl.AlarmDeletion;
 
                 CurrentItem.Properties["DispFaceFrame"] = _userControl.DispFaceFrame;
                 // The selected entry's Id is stored as text, not its display text. The date and
